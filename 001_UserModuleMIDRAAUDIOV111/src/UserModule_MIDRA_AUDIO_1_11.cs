@@ -470,8 +470,8 @@ namespace UserModule_MIDRA_AUDIO_V1_11
     }
     
 /// <summary>
-/// Re-reads the mute and level of one input. The trigger index is one-based, and one is subtracted
-/// from it before it is used as the input number. GET_INPUT_AUDIO_INFOS does not add one back.
+/// Re-reads the mute and level of one input. The trigger index is one-based, like the input number
+/// that GET_INPUT_AUDIO_INFOS sends, so it is used as it is.
 /// </summary>
 object CHECK_INPUT_INFOS_PB_OnPush_1 ( Object __EventInfo__ )
 
@@ -484,7 +484,7 @@ object CHECK_INPUT_INFOS_PB_OnPush_1 ( Object __EventInfo__ )
         
         if ( Functions.TestForTrue ( ( Functions.BoolToInt ( MODULE_READY == 1 ))  ) ) 
             { 
-            ASKED_INPUT = (ushort) ( ( Functions.GetLastModifiedArrayIndex( __SignalEventArg__ ) - 1 ) ) ; 
+            ASKED_INPUT = (ushort) ( Functions.GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
             REFRESH_IN_PROGRESS_FB.Value = (ushort) ( 1 ) ; 
             GET_INPUT_AUDIO_INFOS (  __context__ , (ushort)( ASKED_INPUT )) ; 
             REFRESH_IN_PROGRESS_FB.Value = (ushort) ( 0 ) ; 

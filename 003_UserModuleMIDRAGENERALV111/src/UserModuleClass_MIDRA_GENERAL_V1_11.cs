@@ -775,6 +775,53 @@ namespace UserModule_MIDRA_GENERAL_V1_11
                                                                                     else 
                                                                                         { 
                                                                                         __context__.SourceCodeLine = 327;
+                                                                                        if ( Functions.TestForTrue  ( ( Functions.Find( "DFmmt" , STRING_TO_PARSE ))  ) ) 
+                                                                                            { 
+                                                                                            __context__.SourceCodeLine = 657;
+                                                                                            TRASH  .UpdateValue ( Functions.Remove ( "DFmmt" , STRING_TO_PARSE )  ) ; 
+                                                                                            __context__.SourceCodeLine = 658;
+                                                                                            DATA1 = (ushort) ( (Byte( STRING_TO_PARSE , (int)( 1 ) ) - 48) ) ; 
+                                                                                            __context__.SourceCodeLine = 659;
+                                                                                            // The matrix mode type is one digit: 0 basic, 1 medium, 2 complex. The three outputs
+                                                                                            // are cleared first so at most one stays high; a digit other than 0-2 leaves all
+                                                                                            // three low.
+                                                                                            MATRIX_MODE_TYPE_BASIC_FB.Value = (ushort) ( 0 ) ; 
+                                                                                            __context__.SourceCodeLine = 660;
+                                                                                            MATRIX_MODE_TYPE_MEDIUM_FB.Value = (ushort) ( 0 ) ; 
+                                                                                            __context__.SourceCodeLine = 661;
+                                                                                            MATRIX_MODE_TYPE_COMPLEX_FB.Value = (ushort) ( 0 ) ; 
+                                                                                            __context__.SourceCodeLine = 662;
+                                                                                            int SWITCH_EXPRESSION = (int)( DATA1 ) ; 
+                                                                                            
+                                                                                            if ( ( Functions.BoolToInt( SWITCH_EXPRESSION == 0 )) != 0 ) 
+                                                                                                {
+                                                                                                __context__.SourceCodeLine = 664;
+                                                                                                MATRIX_MODE_TYPE_BASIC_FB.Value = (ushort) ( 1 ) ; 
+                                                                                                }
+                                                                                            
+                                                                                            else 
+                                                                                                { 
+                                                                                                if ( ( Functions.BoolToInt( SWITCH_EXPRESSION == 1 )) != 0 ) 
+                                                                                                    {
+                                                                                                    __context__.SourceCodeLine = 665;
+                                                                                                    MATRIX_MODE_TYPE_MEDIUM_FB.Value = (ushort) ( 1 ) ; 
+                                                                                                    }
+                                                                                                
+                                                                                                else 
+                                                                                                    { 
+                                                                                                    if ( ( Functions.BoolToInt( SWITCH_EXPRESSION == 2 )) != 0 ) 
+                                                                                                        {
+                                                                                                        __context__.SourceCodeLine = 666;
+                                                                                                        MATRIX_MODE_TYPE_COMPLEX_FB.Value = (ushort) ( 1 ) ; 
+                                                                                                        }
+                                                                                                    
+                                                                                                    }
+                                                                                                
+                                                                                                }
+                                                                                            
+                                                                                            } 
+                                                                                        
+                                                                                        else 
                                                                                         if ( Functions.TestForTrue  ( ( Functions.Find( "SBsta" , STRING_TO_PARSE ))  ) ) 
                                                                                             { 
                                                                                             __context__.SourceCodeLine = 329;

@@ -566,9 +566,9 @@ namespace UserModule_MIDRA_IN_VIDEO_V1_11
                                                                     __context__.SourceCodeLine = 308;
                                                                     DATA3 = (ushort) ( Functions.Atoi( STRING_TO_PARSE ) ) ; 
                                                                     __context__.SourceCodeLine = 309;
-                                                                    // The "INapi" reply is scaled into the same
-                                                                    // auto-center progress output as "INaip".
-                                                                    AUTO_CENTER_PROGRESS_FB[ DATA1 + 1] . Value = (ushort) ( (DATA3 * 655) ) ; 
+                                                                    // The "INapi" reply is auto-setting progress, scaled
+                                                                    // the same way as the auto-center progress of "INaip".
+                                                                    AUTO_SETTING_PROGRESS_FB[ DATA1 + 1] . Value = (ushort) ( (DATA3 * 655) ) ; 
                                                                     }
                                                                 
                                                                 else 
