@@ -1,9 +1,6 @@
 // Replacement of the control-system runtime, which cannot be had here: the Crestron.SimplSharp
-// members that the five modules call, as thin wrappers over System.Threading and System.Net.
+// members that the five modules call, as thin wrappers over System.Threading.
 using System;
-using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 
 namespace Crestron.SimplSharp
@@ -55,31 +52,5 @@ namespace Amib.Threading.Internal
     // IN_VIDEO and PROC import Amib.Threading and Amib.Threading.Internal but use nothing from them.
     internal static class NamespaceMarker
     {
-    }
-}
-
-namespace Crestron.Logos.SplusObjects
-{
-    /// <summary>The module's socket settings; PROC uses it for host-name resolution only.</summary>
-    public class SocketInfo
-    {
-        public SocketInfo(int socketCount, SplusObject owner)
-        {
-        }
-
-        /// <summary>The first IPv4 address of the host, or "" when it cannot be resolved.</summary>
-        public string ResolveHostName(string hostName)
-        {
-            try
-            {
-                IPAddress address = Dns.GetHostAddresses(hostName)
-                    .FirstOrDefault(a => a.AddressFamily == AddressFamily.InterNetwork);
-                return address == null ? "" : address.ToString();
-            }
-            catch (SocketException)
-            {
-                return "";
-            }
-        }
     }
 }

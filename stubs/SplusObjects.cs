@@ -5,6 +5,9 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 
 namespace Crestron.Logos.SplusObjects
@@ -333,6 +336,29 @@ namespace Crestron.Logos.SplusObjects
     {
         public SplusStructAttribute(int index, bool isStruct, bool isArray)
         {
+        }
+    }
+
+    /// <summary>The module's socket settings; PROC uses it for host-name resolution only.</summary>
+    public class SocketInfo
+    {
+        public SocketInfo(int socketCount, SplusObject owner)
+        {
+        }
+
+        /// <summary>The first IPv4 address of the host, or "" when it cannot be resolved.</summary>
+        public string ResolveHostName(string hostName)
+        {
+            try
+            {
+                IPAddress address = Dns.GetHostAddresses(hostName)
+                    .FirstOrDefault(a => a.AddressFamily == AddressFamily.InterNetwork);
+                return address == null ? "" : address.ToString();
+            }
+            catch (SocketException)
+            {
+                return "";
+            }
         }
     }
 
