@@ -68,7 +68,7 @@ namespace MidraTests
             rig.Run("rx DFmix1");
             Assert.Empty(Routed(rig));
 
-            Thread.Sleep(3500);
+            Thread.Sleep(4500);
             rig.Run("rx DFmix1");
             Assert.Equal(new[] { "proc TO_MODULE_GENERAL = \"DFmix1\\r\\n\"" }, Routed(rig));
         }
