@@ -418,13 +418,13 @@ namespace Crestron.Logos.SplusObjects
 
         protected void Trace(string text) => Console.WriteLine(text);
 
-        /// <summary>Runs callback once after time milliseconds, with its Wait as argument.</summary>
+        /// <summary>Runs callback once after time hundredths of a second, with its Wait as argument.</summary>
         protected void CreateWait(string name, int time, WaitFunction callback)
         {
             Wait wait = new Wait(this);
             lock (waits)
                 waits.Add(wait);
-            wait.Start(time, callback);
+            wait.Start(time * 10, callback);
         }
 
         protected void CancelAllWait()

@@ -84,10 +84,10 @@ namespace UserModule_MIDRA_PROC_V1_11
         private void TIMEOUT___POUND___STATUS ( SplusExecutionContext __context__ ) 
             { 
             __context__.SourceCodeLine = 60;
-            // The wait is 6000 ms, six seconds. A new one is requested each time a marker not
-            // followed by '0' sets the lock. When it fires, TIME_OUTLOCK_BUFFER_CallbackFn clears
-            // FROM_MIDRA and the lock.
-            CreateWait ( "TIME_OUTLOCK_BUFFER" , 6000 , TIME_OUTLOCK_BUFFER_Callback ) ; 
+            // The wait is 600 hundredths of a second, six seconds. A new one is requested each
+            // time a marker not followed by '0' sets the lock. When it fires,
+            // TIME_OUTLOCK_BUFFER_CallbackFn clears FROM_MIDRA and the lock.
+            CreateWait ( "TIME_OUTLOCK_BUFFER" , 600 , TIME_OUTLOCK_BUFFER_Callback ) ; 
             
             }
             
