@@ -121,11 +121,11 @@ namespace UserModule_MIDRA_AUDIO_V1_11
         { 
         // Set before the loop so that serial change events arriving while parsing do not start a
         // second parse. FROM_MIDRA_OnChange_10 checks this flag, and the running loop picks up the
-        // new data because it keeps going until the buffer is empty.
+        // new data because it keeps going until no complete line is left.
         TRAITE_BUFFER_IN_PROGRESS = (ushort) ( 1 ) ; 
-        // Remove waits for a complete "\r\n" terminator, so a partial line at the end of the
-        // buffer holds the loop here until more data arrives.
-        while ( Functions.TestForTrue ( ( Functions.BoolToInt (Functions.Length( FROM_MIDRA[ 1 ] ) > 0 ))  ) ) 
+        // The loop runs only while a complete "\r\n" terminated line is in the buffer, so a
+        // partial line at its end stays there until a later change completes it.
+        while ( Functions.TestForTrue ( ( Functions.Find( "\r\n" , FROM_MIDRA[ 1 ] ) ) ) ) 
             {
             // STRING_TO_PARSE holds at most 50 characters, so a reply line longer than that is
             // truncated when copied in.
@@ -388,8 +388,8 @@ namespace UserModule_MIDRA_AUDIO_V1_11
             }
         
         
-        // Cleared only after the buffer has been fully drained, so that the next serial change
-        // event can start a new parse.
+        // Cleared after every complete line has been parsed (or by FROM_MIDRA_OnChange_10 when a
+        // parse fails), so that the next serial change event can start a new parse.
         TRAITE_BUFFER_IN_PROGRESS = (ushort) ( 0 ) ; 
         
         }
@@ -857,7 +857,8 @@ object FROM_MIDRA_OnChange_10 ( Object __EventInfo__ )
         
         
     }
-    catch(Exception e) { ObjectCatchHandler(e); }
+    // A parse that fails part-way clears its busy flag, so the next change parses again.
+    catch(Exception e) { TRAITE_BUFFER_IN_PROGRESS = (ushort) ( 0 ) ; ObjectCatchHandler(e); }
     finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     

@@ -117,7 +117,7 @@ namespace UserModule_MIDRA_FRAME_LOGO_V1_11
         /// only one tag. A line with none of the tags is consumed and dropped.
         /// TRAITE_BUFFER_IN_PROGRESS stays 1 for the whole drain so FROM_MIDRA_OnChange_3 does not
         /// start a second parse. Data arriving meanwhile is picked up by this loop, because it
-        /// rechecks the buffer length.
+        /// rechecks the buffer for a complete line. A partial line waits for a later change.
         /// </summary>
         private void TRAITE_RX (  SplusExecutionContext __context__ ) 
             { 
@@ -125,7 +125,7 @@ namespace UserModule_MIDRA_FRAME_LOGO_V1_11
             __context__.SourceCodeLine = 100;
             TRAITE_BUFFER_IN_PROGRESS = (ushort) ( 1 ) ; 
             __context__.SourceCodeLine = 101;
-            while ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.Length( FROM_MIDRA[ 1 ] ) > 0 ))  ) ) 
+            while ( Functions.TestForTrue  ( ( Functions.Find( "\u000D\u000A" , FROM_MIDRA[ 1 ] ) ) ) ) 
                 {
                 __context__.SourceCodeLine = 104;
                 // Removes everything up to and including the first CR/LF, so the line keeps its
@@ -497,7 +497,8 @@ object FROM_MIDRA_OnChange_3 ( Object __EventInfo__ )
         
         
     }
-    catch(Exception e) { ObjectCatchHandler(e); }
+    // A parse that fails part-way clears its busy flag, so the next change parses again.
+    catch(Exception e) { TRAITE_BUFFER_IN_PROGRESS = (ushort) ( 0 ) ; ObjectCatchHandler(e); }
     finally { ObjectFinallyHandler( __SignalEventArg__ ); }
     return this;
     

@@ -211,7 +211,9 @@ namespace UserModule_MIDRA_GENERAL_V1_11
             // returns at once instead of parsing the same buffer in parallel.
             TRAITE_BUFFER_IN_PROGRESS = (ushort) ( 1 ) ; 
             __context__.SourceCodeLine = 161;
-            while ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.Length( FROM_MIDRA[ 1 ] ) > 0 ))  ) ) 
+            // Runs while a complete CR/LF-terminated reply is in the buffer; a partial one stays
+            // there until a later change completes it.
+            while ( Functions.TestForTrue  ( ( Functions.Find( "\u000D\u000A" , FROM_MIDRA[ 1 ] ) ) ) ) 
                 { 
                 __context__.SourceCodeLine = 164;
                 // Remove takes everything up to and including the CR/LF, so STRING_TO_PARSE keeps
@@ -1010,8 +1012,9 @@ namespace UserModule_MIDRA_GENERAL_V1_11
                 __context__.SourceCodeLine = 161;
                 } 
             
-            // Cleared only after the buffer is empty. Any data arriving after this point raises a
-            // new OnChange that starts a fresh drain.
+            // Cleared after every complete reply is parsed (or by FROM_MIDRA_OnChange_10 when a
+            // parse fails). Any data arriving after this point raises a new OnChange that starts a
+            // fresh drain.
             __context__.SourceCodeLine = 380;
             TRAITE_BUFFER_IN_PROGRESS = (ushort) ( 0 ) ; 
             
@@ -1679,7 +1682,8 @@ namespace UserModule_MIDRA_GENERAL_V1_11
                 
                 }
                 
-                catch(Exception e) { ObjectCatchHandler(e); }
+                // A parse that fails part-way clears its busy flag, so the next change parses again.
+                catch(Exception e) { TRAITE_BUFFER_IN_PROGRESS = (ushort) ( 0 ) ; ObjectCatchHandler(e); }
                 finally { ObjectFinallyHandler( __SignalEventArgs__ ); }
                 return this;
                 }

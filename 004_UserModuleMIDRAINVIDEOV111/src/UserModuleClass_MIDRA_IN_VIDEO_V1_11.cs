@@ -174,8 +174,9 @@ namespace UserModule_MIDRA_IN_VIDEO_V1_11
             // several queued replies. Replies are matched by keyword, and the first keyword found
             // wins. Each branch strips the keyword and the first comma, then reads the input
             // number as zero-based. Outputs are one-based, so the value is written at index DATA1
-            // + 1.
-            while ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.Length( FROM_MIDRA[ 1 ] ) > 0))  ) ) 
+            // + 1. A partial reply without CR LF stays in the buffer until a later change
+            // completes it.
+            while ( Functions.TestForTrue  ( ( Functions.Find( "\r\n" , FROM_MIDRA[ 1 ] ) ) ) ) 
                 { 
                 __context__.SourceCodeLine = 145;
                 STRING_TO_PARSE  .UpdateValue ( Functions.Remove ( "\r\n" , FROM_MIDRA[ 1 ] )  ) ; 
@@ -621,7 +622,8 @@ namespace UserModule_MIDRA_IN_VIDEO_V1_11
                 } 
             
             __context__.SourceCodeLine = 320;
-            // Cleared only after the buffer is empty. Any later serial change starts a new drain.
+            // Cleared after every complete reply is parsed (or by FROM_MIDRA_OnChange_6 when a
+            // parse fails). Any later serial change starts a new drain.
             TRAITE_BUFFER_IN_PROGRESS = (ushort) ( 0 ) ; 
             
             }
@@ -1126,7 +1128,8 @@ namespace UserModule_MIDRA_IN_VIDEO_V1_11
                     }
                 
                 }
-                catch(Exception e) { ObjectCatchHandler(e); }
+                // A parse that fails part-way clears its busy flag, so the next change parses again.
+                catch(Exception e) { TRAITE_BUFFER_IN_PROGRESS = (ushort) ( 0 ) ; ObjectCatchHandler(e); }
                 finally { ObjectFinallyHandler(__SignalEventArg__); }
             return this;
             
