@@ -1393,7 +1393,7 @@ namespace UserModule_MIDRA_IN_VIDEO_V1_11
                 // The device's replies queue in a 5000-character buffer until TRAITE_RX removes
                 // them.
                 FROM_MIDRA[i+1] = new BufferInput( FROM_MIDRA__AnalogSerialInput__ + i, FROM_MIDRA__AnalogSerialInput__, 5000, this );
-                m_StringInputList.Add( FROM_MIDRA__AnalogSerialInput__ + i, (StringInput)FROM_MIDRA[i+1] );
+                m_StringInputList.Add( FROM_MIDRA__AnalogSerialInput__ + i, FROM_MIDRA[i+1] );
             }
             
             
@@ -1416,7 +1416,7 @@ namespace UserModule_MIDRA_IN_VIDEO_V1_11
                 IN_PLUG_SELECT[i+1].OnAnalogChange.Add( new InputChangeHandlerWrapper( IN_PLUG_SELECT_OnChange_5, false ) );
                 
             for( uint i = 0; i < 1; i++ )
-                ((StringInput)FROM_MIDRA[i+1]).OnSerialChange.Add( new InputChangeHandlerWrapper( FROM_MIDRA_OnChange_6, false ) );
+                FROM_MIDRA[i+1].OnSerialChange.Add( new InputChangeHandlerWrapper( FROM_MIDRA_OnChange_6, false ) );
                 
             _SplusNVRAM.PopulateCustomAttributeList( true );
             
