@@ -231,11 +231,11 @@ namespace UserModule_MIDRA_GENERAL_V1_11
                     // device code for Atoi.
                     TRASH  .UpdateValue ( Functions.Remove ( "DEV" , STRING_TO_PARSE )  ) ; 
                     __context__.SourceCodeLine = 170;
-                    int TEMP_VALUE = (int) ( Functions.Atoi( STRING_TO_PARSE ) ) ; 
+                    int DEVICE_CODE = Functions.Atoi( STRING_TO_PARSE ) ; 
                     
                     // Device codes map to model names. A code not in this list leaves DEVICE_TYPE$
                     // at its previous value rather than clearing it.
-                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( TEMP_VALUE == 257 ))  ) ) 
+                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( DEVICE_CODE == 257 ))  ) ) 
                         {
                         __context__.SourceCodeLine = 172;
                         DEVICE_TYPE__DOLLAR__  .UpdateValue ( "Eikos2"  ) ; 
@@ -243,7 +243,7 @@ namespace UserModule_MIDRA_GENERAL_V1_11
                     
                     else 
                         { 
-                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( TEMP_VALUE == 258 ))  ) ) 
+                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( DEVICE_CODE == 258 ))  ) ) 
                             {
                             __context__.SourceCodeLine = 173;
                             DEVICE_TYPE__DOLLAR__  .UpdateValue ( "Saphyr"  ) ; 
@@ -251,7 +251,7 @@ namespace UserModule_MIDRA_GENERAL_V1_11
                         
                         else 
                             { 
-                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( TEMP_VALUE == 259 ))  ) ) 
+                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( DEVICE_CODE == 259 ))  ) ) 
                                 {
                                 __context__.SourceCodeLine = 174;
                                 DEVICE_TYPE__DOLLAR__  .UpdateValue ( "Pulse2"  ) ; 
@@ -259,7 +259,7 @@ namespace UserModule_MIDRA_GENERAL_V1_11
                             
                             else 
                                 { 
-                                if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( TEMP_VALUE == 260 ))  ) ) 
+                                if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( DEVICE_CODE == 260 ))  ) ) 
                                     {
                                     __context__.SourceCodeLine = 175;
                                     DEVICE_TYPE__DOLLAR__  .UpdateValue ( "SmartMatriX2"  ) ; 
@@ -267,7 +267,7 @@ namespace UserModule_MIDRA_GENERAL_V1_11
                                 
                                 else 
                                     { 
-                                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( TEMP_VALUE == 261 ))  ) ) 
+                                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( DEVICE_CODE == 261 ))  ) ) 
                                         {
                                         __context__.SourceCodeLine = 176;
                                         DEVICE_TYPE__DOLLAR__  .UpdateValue ( "QuickMatriX"  ) ; 
@@ -275,7 +275,7 @@ namespace UserModule_MIDRA_GENERAL_V1_11
                                     
                                     else 
                                         { 
-                                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( TEMP_VALUE == 262 ))  ) ) 
+                                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( DEVICE_CODE == 262 ))  ) ) 
                                             {
                                             __context__.SourceCodeLine = 177;
                                             DEVICE_TYPE__DOLLAR__  .UpdateValue ( "QuickVu"  ) ; 
@@ -283,7 +283,7 @@ namespace UserModule_MIDRA_GENERAL_V1_11
                                         
                                         else 
                                             { 
-                                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( TEMP_VALUE == 281 ))  ) ) 
+                                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( DEVICE_CODE == 281 ))  ) ) 
                                                 {
                                                 __context__.SourceCodeLine = 178;
                                                 DEVICE_TYPE__DOLLAR__  .UpdateValue ( "Eikos2 HDBT"  ) ; 
@@ -291,7 +291,7 @@ namespace UserModule_MIDRA_GENERAL_V1_11
                                             
                                             else 
                                                 { 
-                                                if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( TEMP_VALUE == 282 ))  ) ) 
+                                                if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( DEVICE_CODE == 282 ))  ) ) 
                                                     {
                                                     __context__.SourceCodeLine = 179;
                                                     DEVICE_TYPE__DOLLAR__  .UpdateValue ( "Saphyr HDBT"  ) ; 
@@ -299,7 +299,7 @@ namespace UserModule_MIDRA_GENERAL_V1_11
                                                 
                                                 else 
                                                     { 
-                                                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( TEMP_VALUE == 283 ))  ) ) 
+                                                    if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( DEVICE_CODE == 283 ))  ) ) 
                                                         {
                                                         __context__.SourceCodeLine = 180;
                                                         DEVICE_TYPE__DOLLAR__  .UpdateValue ( "Pulse2 HDBT"  ) ; 
@@ -307,7 +307,7 @@ namespace UserModule_MIDRA_GENERAL_V1_11
                                                     
                                                     else 
                                                         { 
-                                                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( TEMP_VALUE == 284 ))  ) ) 
+                                                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( DEVICE_CODE == 284 ))  ) ) 
                                                             {
                                                             __context__.SourceCodeLine = 181;
                                                             DEVICE_TYPE__DOLLAR__  .UpdateValue ( "SmartMatriX2 HDBT"  ) ; 
@@ -315,7 +315,7 @@ namespace UserModule_MIDRA_GENERAL_V1_11
                                                         
                                                         else 
                                                             { 
-                                                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( TEMP_VALUE == 285 ))  ) ) 
+                                                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( DEVICE_CODE == 285 ))  ) ) 
                                                                 {
                                                                 __context__.SourceCodeLine = 182;
                                                                 DEVICE_TYPE__DOLLAR__  .UpdateValue ( "QuickMatriX HDBT"  ) ; 
@@ -323,7 +323,7 @@ namespace UserModule_MIDRA_GENERAL_V1_11
                                                             
                                                             else 
                                                                 { 
-                                                                if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( TEMP_VALUE == 286 ))  ) ) 
+                                                                if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( DEVICE_CODE == 286 ))  ) ) 
                                                                     {
                                                                     __context__.SourceCodeLine = 183;
                                                                     DEVICE_TYPE__DOLLAR__  .UpdateValue ( "QuickVu HDBT"  ) ; 
@@ -635,9 +635,8 @@ namespace UserModule_MIDRA_GENERAL_V1_11
                                                                                     __context__.SourceCodeLine = 300;
                                                                                     DATA3 = (ushort) ( (Byte( STRING_TO_PARSE , (int)( 5 ) ) - 48) ) ; 
                                                                                     __context__.SourceCodeLine = 301;
-                                                                                    int SWITCH_EXPRESSION = (int)( DATA1 ) ; 
                                                                                     
-                                                                                    if ( ( Functions.BoolToInt( SWITCH_EXPRESSION == 0 )) != 0 ) 
+                                                                                    if ( ( Functions.BoolToInt( DATA1 == 0 )) != 0 ) 
                                                                                         {
                                                                                         __context__.SourceCodeLine = 303;
                                                                                         MIXER_MODE_LAYERS_AVAILABLE_FB[ DATA2 ].Value = (ushort) ( DATA3 ) ; 
@@ -645,7 +644,7 @@ namespace UserModule_MIDRA_GENERAL_V1_11
                                                                                     
                                                                                     else 
                                                                                         { 
-                                                                                        if ( ( Functions.BoolToInt( SWITCH_EXPRESSION == 1 )) != 0 ) 
+                                                                                        if ( ( Functions.BoolToInt( DATA1 == 1 )) != 0 ) 
                                                                                             {
                                                                                             __context__.SourceCodeLine = 304;
                                                                                             MATRIX_MODE_LAYERS_AVAILABLE_FB[ DATA2 ].Value = (ushort) ( DATA3 ) ; 
@@ -653,7 +652,7 @@ namespace UserModule_MIDRA_GENERAL_V1_11
                                                                                         
                                                                                         else 
                                                                                             { 
-                                                                                            if ( ( Functions.BoolToInt( SWITCH_EXPRESSION == 2 )) != 0 ) 
+                                                                                            if ( ( Functions.BoolToInt( DATA1 == 2 )) != 0 ) 
                                                                                                 {
                                                                                                 __context__.SourceCodeLine = 305;
                                                                                                 QUAD_MODE_LAYERS_AVAILABLE_FB[ DATA2 ].Value = (ushort) ( DATA3 ) ; 
@@ -661,7 +660,7 @@ namespace UserModule_MIDRA_GENERAL_V1_11
                                                                                             
                                                                                             else 
                                                                                                 { 
-                                                                                                if ( ( Functions.BoolToInt( SWITCH_EXPRESSION == 3 )) != 0 ) 
+                                                                                                if ( ( Functions.BoolToInt( DATA1 == 3 )) != 0 ) 
                                                                                                     {
                                                                                                     __context__.SourceCodeLine = 306;
                                                                                                     SOFT_EDGE_MODE_LAYERS_AVAILABLE_FB[ DATA2 ].Value = (ushort) ( DATA3 ) ; 
@@ -694,9 +693,8 @@ namespace UserModule_MIDRA_GENERAL_V1_11
                                                                                         __context__.SourceCodeLine = 314;
                                                                                         DATA3 = (ushort) ( (Byte( STRING_TO_PARSE , (int)( 5 ) ) - 48) ) ; 
                                                                                         __context__.SourceCodeLine = 315;
-                                                                                        int SWITCH_EXPRESSION = (int)( DATA2 ) ; 
                                                                                         
-                                                                                        if ( ( Functions.BoolToInt( SWITCH_EXPRESSION == 0 )) != 0 ) 
+                                                                                        if ( ( Functions.BoolToInt( DATA2 == 0 )) != 0 ) 
                                                                                             {
                                                                                             __context__.SourceCodeLine = 317;
                                                                                             FRAME_TRANSITION_AVAILABLE_FB[ DATA1 ].Value = (ushort) ( DATA3 ) ; 
@@ -704,7 +702,7 @@ namespace UserModule_MIDRA_GENERAL_V1_11
                                                                                         
                                                                                         else 
                                                                                             { 
-                                                                                            if ( ( Functions.BoolToInt( SWITCH_EXPRESSION == 1 )) != 0 ) 
+                                                                                            if ( ( Functions.BoolToInt( DATA2 == 1 )) != 0 ) 
                                                                                                 {
                                                                                                 __context__.SourceCodeLine = 318;
                                                                                                 PIP1_TRANSITION_AVAILABLE_FB[ DATA1 ].Value = (ushort) ( DATA3 ) ; 
@@ -712,7 +710,7 @@ namespace UserModule_MIDRA_GENERAL_V1_11
                                                                                             
                                                                                             else 
                                                                                                 { 
-                                                                                                if ( ( Functions.BoolToInt( SWITCH_EXPRESSION == 2 )) != 0 ) 
+                                                                                                if ( ( Functions.BoolToInt( DATA2 == 2 )) != 0 ) 
                                                                                                     {
                                                                                                     __context__.SourceCodeLine = 319;
                                                                                                     PIP2_TRANSITION_AVAILABLE_FB[ DATA1 ].Value = (ushort) ( DATA3 ) ; 
@@ -720,7 +718,7 @@ namespace UserModule_MIDRA_GENERAL_V1_11
                                                                                                 
                                                                                                 else 
                                                                                                     { 
-                                                                                                    if ( ( Functions.BoolToInt( SWITCH_EXPRESSION == 3 )) != 0 ) 
+                                                                                                    if ( ( Functions.BoolToInt( DATA2 == 3 )) != 0 ) 
                                                                                                         {
                                                                                                         __context__.SourceCodeLine = 320;
                                                                                                         PIP3_TRANSITION_AVAILABLE_FB[ DATA1 ].Value = (ushort) ( DATA3 ) ; 
@@ -728,7 +726,7 @@ namespace UserModule_MIDRA_GENERAL_V1_11
                                                                                                     
                                                                                                     else 
                                                                                                         { 
-                                                                                                        if ( ( Functions.BoolToInt( SWITCH_EXPRESSION == 4 )) != 0 ) 
+                                                                                                        if ( ( Functions.BoolToInt( DATA2 == 4 )) != 0 ) 
                                                                                                             {
                                                                                                             __context__.SourceCodeLine = 321;
                                                                                                             PIP4_TRANSITION_AVAILABLE_FB[ DATA1 ].Value = (ushort) ( DATA3 ) ; 
@@ -736,7 +734,7 @@ namespace UserModule_MIDRA_GENERAL_V1_11
                                                                                                         
                                                                                                         else 
                                                                                                             { 
-                                                                                                            if ( ( Functions.BoolToInt( SWITCH_EXPRESSION == 5 )) != 0 ) 
+                                                                                                            if ( ( Functions.BoolToInt( DATA2 == 5 )) != 0 ) 
                                                                                                                 {
                                                                                                                 __context__.SourceCodeLine = 322;
                                                                                                                 LOGO1_TRANSITION_AVAILABLE_FB[ DATA1 ].Value = (ushort) ( DATA3 ) ; 
@@ -744,7 +742,7 @@ namespace UserModule_MIDRA_GENERAL_V1_11
                                                                                                             
                                                                                                             else 
                                                                                                                 { 
-                                                                                                                if ( ( Functions.BoolToInt( SWITCH_EXPRESSION == 6 )) != 0 ) 
+                                                                                                                if ( ( Functions.BoolToInt( DATA2 == 6 )) != 0 ) 
                                                                                                                     {
                                                                                                                     __context__.SourceCodeLine = 323;
                                                                                                                     LOGO2_TRANSITION_AVAILABLE_FB[ DATA1 ].Value = (ushort) ( DATA3 ) ; 
@@ -752,7 +750,7 @@ namespace UserModule_MIDRA_GENERAL_V1_11
                                                                                                                 
                                                                                                                 else 
                                                                                                                     { 
-                                                                                                                    if ( ( Functions.BoolToInt( SWITCH_EXPRESSION == 7 )) != 0 ) 
+                                                                                                                    if ( ( Functions.BoolToInt( DATA2 == 7 )) != 0 ) 
                                                                                                                         {
                                                                                                                         __context__.SourceCodeLine = 324;
                                                                                                                         AUDIO_TRANSITION_AVAILABLE_FB[ DATA1 ].Value = (ushort) ( DATA3 ) ; 
@@ -793,9 +791,8 @@ namespace UserModule_MIDRA_GENERAL_V1_11
                                                                                             __context__.SourceCodeLine = 661;
                                                                                             MATRIX_MODE_TYPE_COMPLEX_FB.Value = (ushort) ( 0 ) ; 
                                                                                             __context__.SourceCodeLine = 662;
-                                                                                            int SWITCH_EXPRESSION = (int)( DATA1 ) ; 
                                                                                             
-                                                                                            if ( ( Functions.BoolToInt( SWITCH_EXPRESSION == 0 )) != 0 ) 
+                                                                                            if ( ( Functions.BoolToInt( DATA1 == 0 )) != 0 ) 
                                                                                                 {
                                                                                                 __context__.SourceCodeLine = 664;
                                                                                                 MATRIX_MODE_TYPE_BASIC_FB.Value = (ushort) ( 1 ) ; 
@@ -803,7 +800,7 @@ namespace UserModule_MIDRA_GENERAL_V1_11
                                                                                             
                                                                                             else 
                                                                                                 { 
-                                                                                                if ( ( Functions.BoolToInt( SWITCH_EXPRESSION == 1 )) != 0 ) 
+                                                                                                if ( ( Functions.BoolToInt( DATA1 == 1 )) != 0 ) 
                                                                                                     {
                                                                                                     __context__.SourceCodeLine = 665;
                                                                                                     MATRIX_MODE_TYPE_MEDIUM_FB.Value = (ushort) ( 1 ) ; 
@@ -811,7 +808,7 @@ namespace UserModule_MIDRA_GENERAL_V1_11
                                                                                                 
                                                                                                 else 
                                                                                                     { 
-                                                                                                    if ( ( Functions.BoolToInt( SWITCH_EXPRESSION == 2 )) != 0 ) 
+                                                                                                    if ( ( Functions.BoolToInt( DATA1 == 2 )) != 0 ) 
                                                                                                         {
                                                                                                         __context__.SourceCodeLine = 666;
                                                                                                         MATRIX_MODE_TYPE_COMPLEX_FB.Value = (ushort) ( 1 ) ; 
@@ -876,9 +873,8 @@ namespace UserModule_MIDRA_GENERAL_V1_11
                                                                                                         __context__.SourceCodeLine = 348;
                                                                                                         VIDEO_MODE_QUAD_FB[ 1 ].Value = (ushort) ( 0 ) ; 
                                                                                                         __context__.SourceCodeLine = 349;
-                                                                                                        int SWITCH_EXPRESSION = (int)( DATA1 ) ; 
                                                                                                         
-                                                                                                        if ( ( Functions.BoolToInt( SWITCH_EXPRESSION == 0 )) != 0 ) 
+                                                                                                        if ( ( Functions.BoolToInt( DATA1 == 0 )) != 0 ) 
                                                                                                             {
                                                                                                             __context__.SourceCodeLine = 351;
                                                                                                             VIDEO_MODE_MIXER_FB[ 1 ].Value = (ushort) ( 1 ) ; 
@@ -886,7 +882,7 @@ namespace UserModule_MIDRA_GENERAL_V1_11
                                                                                                         
                                                                                                         else 
                                                                                                             { 
-                                                                                                            if ( ( Functions.BoolToInt( SWITCH_EXPRESSION == 1 )) != 0 ) 
+                                                                                                            if ( ( Functions.BoolToInt( DATA1 == 1 )) != 0 ) 
                                                                                                                 {
                                                                                                                 __context__.SourceCodeLine = 352;
                                                                                                                 VIDEO_MODE_MATRIX_FB[ 1 ].Value = (ushort) ( 1 ) ; 
@@ -894,7 +890,7 @@ namespace UserModule_MIDRA_GENERAL_V1_11
                                                                                                             
                                                                                                             else 
                                                                                                                 { 
-                                                                                                                if ( ( Functions.BoolToInt( SWITCH_EXPRESSION == 2 )) != 0 ) 
+                                                                                                                if ( ( Functions.BoolToInt( DATA1 == 2 )) != 0 ) 
                                                                                                                     {
                                                                                                                     __context__.SourceCodeLine = 353;
                                                                                                                     VIDEO_MODE_QUAD_FB[ 1 ].Value = (ushort) ( 1 ) ; 
