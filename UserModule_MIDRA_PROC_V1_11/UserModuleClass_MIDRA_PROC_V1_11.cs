@@ -60,7 +60,7 @@ namespace UserModule_MIDRA_PROC_V1_11
         ushort DATA3 = 0;
         CrestronString STRING_TO_PARSE;
         /// <summary>
-        /// Receives text discarded ahead of a '#'. It is written on line 183 and serves only as the
+        /// Receives text discarded ahead of a '#'. It is written in TRAITE_RX and serves only as the
         /// destination of that Remove.
         /// </summary>
         CrestronString TRASH;
@@ -219,7 +219,7 @@ namespace UserModule_MIDRA_PROC_V1_11
             __context__.SourceCodeLine = 91;
             // A CTsto line is sent to both preset outputs and no screen digit is read from it.
             // When called from TRAITE_RX, this branch is reached only for lines without GClrq,
-            // because GClrq is tested first there and on line 119.
+            // because GClrq is tested first, both there and at the top of this function.
             if ( Functions.TestForTrue  ( ( Functions.Find( "CTsto" , STRING_TO_PARSE2 ))  ) ) 
                 {
                 __context__.SourceCodeLine = 93;
@@ -249,7 +249,7 @@ namespace UserModule_MIDRA_PROC_V1_11
         
         __context__.SourceCodeLine = 101;
         // The flag is set before the loop starts, so change events raised while this call runs see
-        // 1 on line 1018 and do not begin a second pass over the same buffer.
+        // 1 in FROM_MIDRA_OnChange_0 and do not begin a second pass over the same buffer.
         TRAITE_BUFFER_IN_PROGRESS = (ushort) ( 1 ) ; 
         __context__.SourceCodeLine = 102;
         // The condition is re-evaluated on each pass against the live buffer, so text the device
@@ -263,7 +263,7 @@ namespace UserModule_MIDRA_PROC_V1_11
             // The marker test comes before the lock test in the else branch, and the order
             // matters. While STATUS___POUND___IN_PROGRESS is 1, a buffer holding a '#' is still
             // examined here first, so a "#0" can release the lock. If the lock test came first,
-            // the whole buffer, releasing marker included, would be cleared on line 217. The lock
+            // the whole buffer, releasing marker included, would be cleared by the lock test. The lock
             // would then last until the timeout.
             if ( Functions.TestForTrue  ( ( Functions.Find( "#" , FROM_MIDRA ))  ) ) 
                 {
@@ -272,7 +272,7 @@ namespace UserModule_MIDRA_PROC_V1_11
                 __context__.SourceCodeLine = 107;
                 // Remove takes everything from the start of FROM_MIDRA up to and including the
                 // first '#', not just the current line. Any complete lines queued ahead of the
-                // marker therefore go into TRASH and are never routed. Because Find on line 178
+                // marker therefore go into TRASH and are never routed. Because the Find above
                 // searches the whole buffer, a '#' that sits after several finished lines still
                 // discards all of them on this pass. TRASH is sized at 5000, the same as
                 // FROM_MIDRA, so any removed prefix fits in it.
@@ -303,8 +303,8 @@ namespace UserModule_MIDRA_PROC_V1_11
                     STATUS___POUND___IN_PROGRESS = (ushort) ( 1 ) ; 
                     __context__.SourceCodeLine = 117;
                     // The whole buffer is cleared here, so anything after the marker is dropped
-                    // along with it, complete lines included. The break ends this pass. Line 1005
-                    // still runs after it, because break leaves only the while loop, so the
+                    // along with it, complete lines included. The break ends this pass. The reset
+                    // after the loop still runs, because break leaves only the while loop, so the
                     // re-entrancy flag is always reset.
                     Functions.ClearBuffer ( FROM_MIDRA ) ; 
                     __context__.SourceCodeLine = 118;
@@ -1160,7 +1160,7 @@ namespace UserModule_MIDRA_PROC_V1_11
             }
         __context__.SourceCodeLine = 297;
         // This reset is reached on the normal loop exit and after both break statements. It
-        // re-arms the guard on line 1018 for the next change event.
+        // re-arms the guard in FROM_MIDRA_OnChange_0 for the next change event.
         TRAITE_BUFFER_IN_PROGRESS = (ushort) ( 0 ) ; 
         
         }
@@ -1180,9 +1180,9 @@ namespace UserModule_MIDRA_PROC_V1_11
             __context__.SourceCodeLine = 307;
             // This is the re-entrancy guard. While a pass of TRAITE_RX is running, further change
             // events return at once and do not start a second pass. The data they bring is not
-            // lost. It waits in FROM_MIDRA, and the running loop on line 175 re-tests the buffer
+            // lost. It waits in FROM_MIDRA, and the running loop in TRAITE_RX re-tests the buffer
             // on every iteration, so it consumes that data. Parsing can start again only because
-            // line 1005 resets the flag to 0.
+            // the end of TRAITE_RX resets the flag to 0.
             if ( Functions.TestForTrue  ( ( Functions.BoolToInt (TRAITE_BUFFER_IN_PROGRESS == 0))  ) ) 
                 {
                 __context__.SourceCodeLine = 308;
@@ -1208,7 +1208,7 @@ public override void LogosSplusInitialize()
     InitialParametersClass.ResolveHostName = __socketinfo__.ResolveHostName;
     _SplusNVRAM = new SplusNVRAM( this );
     STRING_TO_PARSE  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII , 50, this );
-    // TRASH is as large as FROM_MIDRA, so the prefix removed on line 183 always fits, even when
+    // TRASH is as large as FROM_MIDRA, so the prefix removed in TRAITE_RX always fits, even when
     // the '#' is the last of 5000 buffered characters.
     TRASH  = new CrestronString( Crestron.Logos.SplusObjects.CrestronStringEncoding.eEncodingASCII , 5000, this );
     
