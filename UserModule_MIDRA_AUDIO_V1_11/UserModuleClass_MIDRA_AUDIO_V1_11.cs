@@ -270,7 +270,7 @@ namespace UserModule_MIDRA_AUDIO_V1_11
                                             AUDIO_MODE_NO_AUDIO_FB.Value = (ushort) ( 0 ) ; 
                                             AUDIO_MODE_ROUTING_FB.Value = (ushort) ( 0 ) ; 
                                             AUDIO_MODE_PRESET_FB.Value = (ushort) ( 0 ) ; 
-                                            switch ((int)DATA1)
+                                            switch (DATA1)
                                             {
                                                 // The digit order is 0 = no audio, 1 = preset and 2
                                                 // = routing. This matches the commands sent by the
